@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class loc02Pump : MonoBehaviour
 {
-    GameObject[] drops;
+    public GameObject[] drops;
 
     void Start()
     {
@@ -11,5 +11,9 @@ public class loc02Pump : MonoBehaviour
 
     public void ShowDrops(bool status)
     {
+        for (int i = 0; i < drops.Length; i++)
+        {
+            drops[i].SetActive(status);
+        }
     }
 }

@@ -54,9 +54,14 @@ public abstract class GameTest
     /// <summary>Puts a found item into the inventory and drags its HUD window onto a slot.</summary>
     protected static void Use(string item, string slot)
     {
-        Inventory.Instance.AddCollectableItem(item, Journal.Instance.GetComponent<Image>());
+        Collect(item);
         Engine.Drag(Find("Canvas/HUD/" + item), Find(slot));
         Engine.Frame();
+    }
+
+    protected static void Collect(string item)
+    {
+        Inventory.Instance.AddCollectableItem(item, Journal.Instance.GetComponent<Image>());
     }
 
     protected static void Done(params string[] ids)

@@ -120,7 +120,7 @@ namespace UnityEngine
 
         internal static void Advance(Coroutine c)
         {
-            if (!c.owner || !c.owner.enabled || !c.owner.gameObject.activeInHierarchy || !c.routine.MoveNext())
+            if (!c.owner || !c.owner.gameObject.activeInHierarchy || !c.routine.MoveNext())
             {
                 coroutines.Remove(c);
                 return;
@@ -248,11 +248,6 @@ namespace UnityEngine
             if (!Hit(g)) return false;
             Send<IPointerEnterHandler>(g, h => h.OnPointerEnter(new PointerEventData(null)));
             return true;
-        }
-
-        public static void Exit(GameObject g)
-        {
-            Send<IPointerExitHandler>(g, h => h.OnPointerExit(new PointerEventData(null)));
         }
 
         /// <summary>Drags an object onto a target: begin drag, drag, drop on the target, end drag.</summary>

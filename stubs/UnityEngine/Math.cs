@@ -26,7 +26,6 @@ namespace UnityEngine
             t = Math.Clamp(t, 0f, 1f);
             return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
         }
-        public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
     }
 
     /// <summary>A rotation about z only, the one axis a 2D scene turns on.</summary>

@@ -8,9 +8,9 @@ public class MiniGameTests : GameTest
     {
         foreach (string wire in new[] { "wire1-red", "wire1-green", "wire3-green" })
             Make(wire, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().sprite = new Sprite { name = wire };
-        foreach (string path in new[] { "SwitchboardGO", "Canvas/AreaA/Cable_Way", "Canvas/AreaA/Cable_Way/Cabin", "Cabin_Closed", "ShowMG01" }) Make(path);
+        foreach (string path in new[] { "SwitchboardGO", "Canvas/AreaA/Cable_Way", "Canvas/AreaA/Cable_Way/Cabin", "Cabin_Closed" }) Make(path);
         Make("Jar", typeof(Button)).GetComponent<Button>().interactable = false;
-        Find("ShowMG01").AddComponent<Button>();
+        Make("ShowMG01", typeof(Button));
         var panel = Make("Canvas/HUD/Panels/MG01Panel", typeof(Animator));
         var manager = panel.AddComponent<MG01Manager>();
         manager.loadingBarFill = Scenes.Make("Fill", panel.transform, typeof(Image)).GetComponent<Image>();

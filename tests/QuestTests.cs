@@ -168,19 +168,10 @@ public class QuestTests : GameTest
         Journal.Instance.AddNewQuestByID(quest);
         Use(first, "Canvas/AreaA/" + quest + "_Slot");
         Assert.False(IsDone(quest));
+        Assert.Equal(quest == "Q0020", Printed("Sound: sound_Fly_1_First"));
         Use(second, "Canvas/AreaA/" + quest + "_Slot");
         Assert.True(IsDone(quest));
         Assert.NotNull(Find(added));
-    }
-
-    [Fact]
-    public void Q0020PlaysTheFlySoundOnTheFirstPart()
-    {
-        Enter("Loc02");
-        Slots("Q0020");
-        Journal.Instance.AddNewQuestByID("Q0020");
-        Use("ciSpring", "Canvas/AreaA/Q0020_Slot");
-        Assert.True(Printed("Sound: sound_Fly_1_First"));
     }
 
     [Fact]

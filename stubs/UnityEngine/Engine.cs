@@ -219,7 +219,7 @@ namespace UnityEngine
         }
 
         /// <summary>Whether a pointer can reach this object: active, and no CanvasGroup above it blocks raycasts off.</summary>
-        public static bool Hit(GameObject g)
+        static bool Hit(GameObject g)
         {
             if (!g || !g.activeInHierarchy) return false;
             for (Transform t = g.transform; t != null; t = t.parent)

@@ -48,6 +48,8 @@ public static class Scenes
             root.AddComponent<PrefabManager>();
             root.AddComponent<GameManager>();
         });
+        Engine.Prefab("CommonObjects/SoundManager", root => root.AddComponent<SoundManager>());
+        Engine.Prefab("CommonObjects/DataHolder", root => root.AddComponent<DataHolder>());
         Engine.Prefab("HUD/ConfirmDialogPanel", root =>
         {
             var dialog = root.AddComponent<ConfirmDialogPanel>();

@@ -2,7 +2,9 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 
 /// <summary>
-/// Shows the gear cursor while the pointer is over the slot and the default cursor when it leaves.
+/// Shows the gear cursor while the pointer is over the slot, and the default cursor when it leaves
+/// or when the changer is removed (Slot removes it after a right drop, with the pointer still over
+/// the slot).
 /// </summary>
 public class CursorGearChanger : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler {
 
@@ -11,6 +13,10 @@ public class CursorGearChanger : MonoBehaviour, IPointerEnterHandler, IPointerEx
 	}
 
 	public void OnPointerExit (PointerEventData eventData) {
+		Cursor.SetCursor (null, Vector2.zero, CursorMode.Auto);
+	}
+
+	void OnDestroy () {
 		Cursor.SetCursor (null, Vector2.zero, CursorMode.Auto);
 	}
 }

@@ -107,6 +107,7 @@ public class MG01Manager : MonoBehaviour {
 
     private void WinGame()
     {
+        skipButton.GetComponent<Button>().interactable = false;
         GetComponent<Animator>().SetBool("WinMG01", true);
         Inventory.Instance.RemoveItem("Switchboard");
         PrefabManager.Instance.LoadQ0013_Lamp_01_OnPrefab();

@@ -19,7 +19,8 @@ public class MenuTests : GameTest
         Assert.Equal("Loc02", Application.loadedLevelName);
         Assert.NotNull(Find("CommonObjects"));
         Load("MainMenu");
-        Assert.Equal(SoundManager.Instance, Object.FindObjectOfType(typeof(SoundManager)));
+        Assert.Equal(SoundManager.Instance, Find("SoundManager").GetComponent<SoundManager>());
+        Assert.Equal(DataHolder.Instance, Find("DataHolder").GetComponent<DataHolder>());
         Assert.True(Printed("Sound: sound_Background at 1 (loop)"));
     }
 

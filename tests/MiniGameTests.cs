@@ -49,9 +49,14 @@ public class MiniGameTests : GameTest
         Assert.Equal("wire3-green", Find("9").GetComponent<Image>().overrideSprite.name);
         Assert.True(manager.CheckState(10));
         Assert.False(IsDone("Q0006"));
+        manager.loadingBarFill.fillAmount = 1;
+        Engine.Frame();
         manager.countRightPositions = 96;
         manager.IncrementCount();
+        Click("Canvas/HUD/Panels/MG01Panel/Skip");
         Assert.True(IsDone("Q0006"));
+        Assert.Equal(1, Find("SwitchboardGO").transform.childCount);
+        Assert.Equal(1, Find("Canvas/AreaA/Cable_Way/Cabin").transform.childCount);
         Assert.True(manager.GetComponent<Animator>().GetBool("WinMG01"));
         Assert.True(Find("Jar").GetComponent<Button>().interactable);
         Assert.False(Find("ShowMG01").GetComponent<Button>().interactable);

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine: the player loop that the host drives (frames at a fixed step,
-// Awake/Start/Update/FixedUpdate by name, coroutines, end-of-frame destruction and scene loads),
-// Instantiate, the build list of scenes, registered prefabs, and the pointer events that Unity's
-// event system would send.
+// Awake/Start/Update/FixedUpdate/OnDestroy by name, coroutines, end-of-frame destruction and scene
+// loads, a script's exception printed while the frame goes on), Instantiate, the build list of
+// scenes, registered prefabs, and the pointer events that Unity's event system would send.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -101,7 +101,18 @@ namespace UnityEngine
                     method = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
                 methods[key] = method;
             }
-            return method == null ? null : method.Invoke(c, null);
+            return method == null ? null : Guard(() => method.Invoke(c, null));
+        }
+
+        /// <summary>Runs a script's callback; an exception that it throws is printed and the frame goes on, as in Unity's player.</summary>
+        static T Guard<T>(Func<T> callback)
+        {
+            try { return callback(); }
+            catch (Exception e)
+            {
+                Debug.Log(e is TargetInvocationException ? e.InnerException : e);
+                return default(T);
+            }
         }
 
         internal static void AwakePending()
@@ -120,7 +131,7 @@ namespace UnityEngine
 
         internal static void Advance(Coroutine c)
         {
-            if (!c.owner || !c.owner.gameObject.activeInHierarchy || !c.routine.MoveNext())
+            if (!c.owner || !c.owner.gameObject.activeInHierarchy || !Guard(c.routine.MoveNext))
             {
                 coroutines.Remove(c);
                 return;
@@ -139,6 +150,7 @@ namespace UnityEngine
             }
             else if (o is Component c && c.go != null)
             {
+                if (c is MonoBehaviour && c.awoken) Call(c, "OnDestroy");
                 c.go.components.Remove(c);
                 c.destroyed = true;
             }
@@ -148,7 +160,11 @@ namespace UnityEngine
         static void Kill(GameObject g)
         {
             foreach (Transform child in g.transform.children.ToList()) Kill(child.gameObject);
-            foreach (Component c in g.components) c.destroyed = true;
+            foreach (Component c in g.components.ToList())
+            {
+                if (c is MonoBehaviour && c.awoken) Call(c, "OnDestroy");
+                c.destroyed = true;
+            }
             g.destroyed = true;
             objects.Remove(g);
         }
@@ -233,7 +249,7 @@ namespace UnityEngine
         static void Send<T>(GameObject g, Action<T> action)
         {
             foreach (Component c in g.components.ToList())
-                if (c is T handler && !c.destroyed && (!(c is Behaviour b) || b.enabled)) action(handler);
+                if (c is T handler && !c.destroyed && (!(c is Behaviour b) || b.enabled)) Guard(() => { action(handler); return true; });
         }
 
         public static bool Click(GameObject g)

@@ -125,6 +125,7 @@ public class Inventory : Singleton<Inventory> {
 				Debug.Log ("REMOVE Quest Item : "+ itemName);
 				hud.RemoveHUDItem(inventoryItemList[i]);
 				inventoryItemList.RemoveAt(i);
+				i--;
 			}
 		}
 	}

@@ -73,6 +73,10 @@ public class LocationTests : GameTest
         Assert.Null(Find("Canvas/AreaA/point_hide"));
         Assert.NotNull(Find("AfterTakeParticle(Clone)"));
         Assert.True(Find("Canvas/HUD/point_hide").GetComponent<CanvasGroup>().blocksRaycasts);
+        Assert.False(Engine.Enter(Find("Canvas/HUD/nail")));
+        Engine.Enter(Find("Canvas/HUD/point_hide"));
+        Engine.Run(2);
+        Assert.NotNull(Find("Canvas/HUD/point_hide/BigItemImage"));
         Scenes.Button("lense", Find("Canvas/AreaA").transform, null).gameObject.AddComponent<CollectableItem>();
         Engine.Frame();
         Click("Canvas/AreaA/lense");

@@ -38,6 +38,24 @@ public class QuestTests : GameTest
     }
 
     [Fact]
+    public void ItemsFoundBeforeTheirQuestStartsAreUsedAndLeaveInventoryAndHUD()
+    {
+        Enter("Loc01");
+        Click("Canvas/AreaA/point_hide");
+        Click("Canvas/AreaA/nail");
+        Click("Canvas/AreaA/Q0001");
+        Engine.Enter(Find("Canvas/AreaA/Q0001_Slot"));
+        Assert.NotNull(Cursor.texture);
+        Drag("point_hide", "Canvas/AreaA/Q0001_Slot");
+        Assert.Null(Cursor.texture);
+        Drag("nail", "Canvas/AreaA/Q0001_Slot");
+        Assert.True(IsDone("Q0001"));
+        Assert.False(Has("nail") || Has("point_hide"));
+        Assert.Null(Find("Canvas/HUD/nail"));
+        Assert.Null(Find("Canvas/HUD/point_hide"));
+    }
+
+    [Fact]
     public void Q0002CountsWireAndBatteryAndRefusesAnotherItem()
     {
         Enter("Loc01");
@@ -156,6 +174,27 @@ public class QuestTests : GameTest
         Drag(second, slot);
         Assert.True(IsDone(quest));
         Assert.False(Has(first) || Has(second));
+    }
+
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void Q0024AndQ0024bAreDoneWhetherThePotOrTheFullBottleComesFirst(bool potFirst)
+    {
+        Enter("Loc02");
+        Scenes.Button("Q0024", Find("Canvas/AreaA").transform, null).gameObject.AddComponent<Loc02Pot>();
+        Journal.Instance.AddNewQuestByID("Q0023");
+        Engine.Frame();
+        if (potFirst) Click("Canvas/AreaA/Q0024");
+        Collect("ciSeed");
+        for (int i = 0; i < 7; i++) Collect("ciDrop");
+        Collect("ciBottle");
+        if (!potFirst) Click("Canvas/AreaA/Q0024");
+        Drag("ciSeed", "Canvas/AreaA/Q0024");
+        Drag("ciBottleFull", "Canvas/AreaA/Q0024");
+        Assert.True(IsDone("Q0024") && IsDone("Q0024b"));
+        Assert.False(Has("ciSeed") || Has("ciBottleFull"));
+        Assert.Null(Find("Canvas/HUD/ciBottleFull"));
     }
 
     [Theory]

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Holds one hint's type and text as read from Advices XML; neither changes after construction.
 /// </summary>
-public class Advice : MonoBehaviour {
+public class Advice {
     private string type;
     private string text;
 

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Holds one collectable item as read from InventoryItems XML.
 /// </summary>
-public class InventoryItem : MonoBehaviour
+public class InventoryItem
 {
 
     private string id;

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Holds one quest as read from Quests XML. Items and slots are the comma-split attribute values.
 /// </summary>
-public class Quest : MonoBehaviour
+public class Quest
 {
 
     private string id;

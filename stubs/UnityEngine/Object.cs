@@ -14,7 +14,8 @@ namespace UnityEngine
 
         public virtual string name { get { return objectName; } set { objectName = value; } }
 
-        internal static bool Alive(Object o) { return !ReferenceEquals(o, null) && !o.destroyed; }
+        // As in Unity, a component made with new rather than AddComponent is null.
+        internal static bool Alive(Object o) { return !ReferenceEquals(o, null) && !o.destroyed && !(o is Component c && ReferenceEquals(c.go, null)); }
         public static implicit operator bool(Object o) { return Alive(o); }
         public static bool operator ==(Object a, Object b) { return Alive(a) ? ReferenceEquals(a, b) : !Alive(b); }
         public static bool operator !=(Object a, Object b) { return !(a == b); }

@@ -53,7 +53,7 @@ public class MG01Button : MonoBehaviour
     {
         if (buttonType == "buttonType2")
         {
-            // Angles near 90 and near 0 are snapped to exact values so the equality test against
+            // Angles near 90 and near 0 or 360 are snapped to exact values so the equality test against
             // rightRotation can match despite float drift.
             if (gameObject.transform.rotation.eulerAngles.z > 80)
             {
@@ -65,7 +65,7 @@ public class MG01Button : MonoBehaviour
 
             if (gameObject.transform.rotation.eulerAngles.z > -10)
             {
-                if (gameObject.transform.rotation.eulerAngles.z < 10)
+                if (gameObject.transform.rotation.eulerAngles.z < 10 || gameObject.transform.rotation.eulerAngles.z > 350)
                 {
                     transform.eulerAngles = new Vector3(0, 0, 0);
                 }

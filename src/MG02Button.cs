@@ -64,10 +64,10 @@ public class MG02Button : MonoBehaviour {
             foreach (GameObject go in redDiskNumbers)
                 go.transform.eulerAngles = new Vector3(0, 0, 0);
 
-            // A near-zero angle is snapped to exactly 0 so the equality test in Update can match.
+            // An angle near 0 or 360 is snapped to exactly 0 so the equality test in Update can match.
             if (diskRed.transform.rotation.eulerAngles.z > -10)
             {
-                if (diskRed.transform.rotation.eulerAngles.z < 10)
+                if (diskRed.transform.rotation.eulerAngles.z < 10 || diskRed.transform.rotation.eulerAngles.z > 350)
                 {
                     diskRed.transform.eulerAngles = new Vector3(0, 0, 0);
                 }
@@ -83,7 +83,7 @@ public class MG02Button : MonoBehaviour {
 
             if (diskGreen.transform.rotation.eulerAngles.z > -10)
             {
-                if (diskGreen.transform.rotation.eulerAngles.z < 10)
+                if (diskGreen.transform.rotation.eulerAngles.z < 10 || diskGreen.transform.rotation.eulerAngles.z > 350)
                 {
                     diskGreen.transform.eulerAngles = new Vector3(0, 0, 0);
                 }
@@ -99,7 +99,7 @@ public class MG02Button : MonoBehaviour {
 
             if (diskYellow.transform.rotation.eulerAngles.z > -10)
             {
-                if (diskYellow.transform.rotation.eulerAngles.z < 10)
+                if (diskYellow.transform.rotation.eulerAngles.z < 10 || diskYellow.transform.rotation.eulerAngles.z > 350)
                 {
                     diskYellow.transform.eulerAngles = new Vector3(0, 0, 0);
                 }

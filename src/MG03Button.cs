@@ -28,9 +28,9 @@ public class MG03Button : MonoBehaviour
 
         if (gameObject.transform.rotation.eulerAngles.z > -10)
         {
-            if (gameObject.transform.rotation.eulerAngles.z < 10)
+            if (gameObject.transform.rotation.eulerAngles.z < 10 || gameObject.transform.rotation.eulerAngles.z > 350)
             {
-                // Snapping near-zero angles to exactly 0 lets the equality test below match.
+                // Snapping angles near 0 or 360 to exactly 0 lets the equality test below match.
                 transform.eulerAngles = new Vector3(0, 0, 0);
             }
         }

@@ -21,10 +21,10 @@ public class MG04Button : MonoBehaviour
     void WheelRotate()
     {
         SoundManager.Instance.PlayAudioFile("sound_MG04_Rotate");
-        transform.Rotate(0, 0, transform.rotation.z + 45);
+        transform.Rotate(0, 0, 45);
         if (gameObject.transform.rotation.eulerAngles.z > 0)
         {
-            if (gameObject.transform.rotation.eulerAngles.z < 10)
+            if (gameObject.transform.rotation.eulerAngles.z < 10 || gameObject.transform.rotation.eulerAngles.z > 350)
             {
                 transform.eulerAngles = new Vector3(0, 0, 0);
             }

@@ -6,7 +6,7 @@ public class MiniGameTests : GameTest
 {
     static MG01Manager MG01()
     {
-        foreach (string wire in new[] { "wire1-red", "wire1-green", "wire3-green" })
+        foreach (string wire in new[] { "wire1-red", "wire1-green", "wire2-red", "wire2-green", "wire3-green" })
             Make(wire, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().sprite = new Sprite { name = wire };
         foreach (string path in new[] { "SwitchboardGO", "Canvas/AreaA/Cable_Way", "Canvas/AreaA/Cable_Way/Cabin", "Cabin_Closed" }) Make(path);
         Make("Jar", typeof(Button)).GetComponent<Button>().interactable = false;
@@ -23,10 +23,10 @@ public class MiniGameTests : GameTest
         return manager;
     }
 
-    static void Tile(MG01Manager manager, string number)
+    static void Tile(MG01Manager manager, string number, string type = "buttonType1")
     {
         var tile = Scenes.Button(number, manager.transform, null).gameObject.AddComponent<MG01Button>();
-        tile.buttonType = "buttonType1";
+        tile.buttonType = type;
         tile.gm01Manager = manager;
     }
 
@@ -37,6 +37,7 @@ public class MiniGameTests : GameTest
         MG01Manager manager = MG01();
         Tile(manager, "4");
         Tile(manager, "5");
+        Tile(manager, "3", "buttonType2");
         Scenes.Make("9", null, typeof(Image), typeof(MGSpecialButton));
         Engine.Frame();
         Click("Canvas/HUD/Panels/MG01Panel/5");
@@ -45,6 +46,10 @@ public class MiniGameTests : GameTest
         Click("Canvas/HUD/Panels/MG01Panel/4");
         Engine.Frame();
         Assert.Equal(13, manager.countRightPositions);
+        // A type-2 tile turned back to its target of 0 may stop just under 360 after float rounding.
+        Find("Canvas/HUD/Panels/MG01Panel/3").transform.eulerAngles = new Vector3(0, 0, -0.001f);
+        Engine.Frame();
+        Assert.Equal(14, manager.countRightPositions);
         manager.SetState(8, true);
         Assert.Equal("wire3-green", Find("9").GetComponent<Image>().overrideSprite.name);
         Assert.True(manager.CheckState(10));
@@ -114,6 +119,9 @@ public class MiniGameTests : GameTest
         Assert.True(manager.mirrorOpen.activeSelf && manager.key_card.activeSelf);
         for (int i = 0; i < 5; i++) Click("MG02Panel/GreenButton");
         Assert.False(manager.codeGO.activeSelf);
+        // The green disk ends just under 360 after float rounding; the others stand at 0.
+        Find("DiskRed").transform.eulerAngles = Find("DiskYellow").transform.eulerAngles = new Vector3(0, 0, 0);
+        Find("DiskGreen").transform.eulerAngles = new Vector3(0, 0, 44.9999f);
         Click("MG02Panel/GreenButton");
         Assert.True(IsDone("Q0017"));
         Assert.True(manager.codeGO.activeSelf);
@@ -143,7 +151,10 @@ public class MiniGameTests : GameTest
                 Assert.Equal(1, manager.countRightPositions);
                 Engine.Click(tile);
                 Assert.Equal(0, manager.countRightPositions);
-                while (tile.transform.eulerAngles.z != 0) Engine.Click(tile);
+                // Float rounding leaves the next turn just under 360.
+                tile.transform.eulerAngles = new Vector3(0, 0, 299.9999f);
+                Engine.Click(tile);
+                Assert.Equal(1, manager.countRightPositions);
             }
         }
         Engine.Frame();
@@ -165,6 +176,7 @@ public class MiniGameTests : GameTest
             manager.skipButton = Scenes.Button("Skip", root.transform, null).gameObject;
             var wheels = Scenes.Make("MG04Buttons", root.transform);
             for (int i = 0; i < 6; i++) Scenes.Button("W" + i, wheels.transform, null).gameObject.AddComponent<MG04Button>().mg04Manager = manager;
+            wheels.transform.GetChild(0).eulerAngles = new Vector3(0, 0, 90);
             Scenes.Button("Red", root.transform, null).gameObject.AddComponent<MG04RedButton>();
         });
         Make("monitor", typeof(Image)).GetComponent<Image>().color = new Color(1, 1, 1, 0);
@@ -178,7 +190,9 @@ public class MiniGameTests : GameTest
         for (int i = 0; i < 6; i++)
         {
             GameObject wheel = Find("MG04Panel(Clone)/MG04Buttons/W" + i);
-            while (wheel.transform.eulerAngles.z != 0) Engine.Click(wheel);
+            // W0's target is 90; W1 is left where float rounding takes its next turn just under 360.
+            if (i == 1) wheel.transform.eulerAngles = new Vector3(0, 0, 314.9999f);
+            for (int k = 0; k < 8 && wheel.transform.eulerAngles.z != (i == 0 ? 90 : 0); k++) Engine.Click(wheel);
         }
         Click("Canvas/HUD/Panels/MG04Panel(Clone)/Red");
         Assert.Null(Find("ShowMG04"));

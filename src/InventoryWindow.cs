@@ -12,6 +12,7 @@ public class InventoryWindow : MonoBehaviour, IEventSystemHandler, IPointerEnter
 	public void OnPointerEnter(PointerEventData eventData) { 
 		Debug.Log ("OnPointerEnter");
 		pointerEnter = true;
+		StopAllCoroutines ();
 		StartCoroutine (ShowBigImage ());
 	}
 

@@ -22,6 +22,7 @@ public class InventoryWindowMG : MonoBehaviour, IPointerEnterHandler, IPointerEx
 	{
 		Debug.Log ("OnPointerEnter");
 		pointerEnter = true;
+		StopAllCoroutines ();
 		StartCoroutine (ShowBigImage ());
 	}
 

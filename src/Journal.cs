@@ -90,7 +90,7 @@ public class Journal : Singleton<Journal> {
 
 	public bool AddNewQuestToJournal ()
 	{
-		if (quest != null) {
+		if (quest != null && !journalQuestsList.Contains (quest)) {
 						if (CheckPreviousQuest ()) {
 								journalQuestsList.Add (quest);
 								hintManager.AddQuest (quest.GetQuestId ());
@@ -204,6 +204,7 @@ public class Journal : Singleton<Journal> {
 		quest = GetQuestFromJournalBySlotName (slotName);
 		item = itemName;
 		slot = slotName;
+		if (quest == null) return false;
 
 				for (int i=0; i<quest.GetQuestItemsCount(); i++) {
 			if (itemName == quest.GetQuestItemName(i)) {

@@ -13,7 +13,7 @@ public class MG02Button : MonoBehaviour {
     public GameObject diskGreen;
     public GameObject diskYellow;
 
-    bool gameWinned = false;
+    static bool gameWinned = false;
     public MG02Manager mg02Manager;
 
     public GameObject[] redDiskNumbers;
@@ -35,6 +35,7 @@ public class MG02Button : MonoBehaviour {
 
         button = GetComponent<Button>();
         button.onClick.AddListener(() => { RotateObject(); });
+        gameWinned = false;
 
         diskRed.transform.Rotate(0, 0, -45);
         diskGreen.transform.Rotate(0, 0, 45);
@@ -109,8 +110,8 @@ public class MG02Button : MonoBehaviour {
 
     void Update()
     {
-        // The flag stops WinGame from being called every frame once the disks line up. Each button
-        // instance has its own flag.
+        // The flag stops WinGame from being called every frame once the disks line up. It is shared by
+        // the three buttons, so only the first to see the disks line up wins.
         if (gameWinned == false)
         {
             if (diskYellow.transform.eulerAngles.z == diskGreen.transform.eulerAngles.z)

@@ -119,7 +119,7 @@ public class MiniGameTests : GameTest
         Assert.True(manager.mirrorOpen.activeSelf && manager.key_card.activeSelf);
         for (int i = 0; i < 5; i++) Click("MG02Panel/GreenButton");
         Assert.False(manager.codeGO.activeSelf);
-        // The green disk ends just under 360 after float rounding; the others stand at 0.
+        // Float rounding leaves the green disk's next turn just under 360; the others stand at 0.
         Find("DiskRed").transform.eulerAngles = Find("DiskYellow").transform.eulerAngles = new Vector3(0, 0, 0);
         Find("DiskGreen").transform.eulerAngles = new Vector3(0, 0, 44.9999f);
         Click("MG02Panel/GreenButton");

@@ -11,7 +11,7 @@ public class EventSystemChecker : MonoBehaviour
         // Waiting to the end of the frame lets other objects run Start first, so an EventSystem
         // they create is found rather than duplicated.
         yield return new WaitForEndOfFrame();
-        if (!(bool)FindObjectOfType(typeof(EventSystem)))
+        if (!FindObjectOfType(typeof(EventSystem)))
             Instantiate(eventSystem);
     }
 }

@@ -13,7 +13,7 @@ public class FinishScript : MonoBehaviour
     /// </summary>
     public void ShowGO()
     {
-        go = (GameObject)Instantiate(Resources.Load("Panels/Loc01/Panel_Scroll")) as GameObject;
+        go = (GameObject)Instantiate(Resources.Load("Panels/Loc01/Panel_Scroll"));
 
         Transform parent = GameObject.Find("Canvas/HUD/Panels").transform;
         go.transform.SetParent(parent, true);

@@ -127,8 +127,7 @@ public class Journal : Singleton<Journal> {
 		// Every item reuses the same Image, so the sprite left on it is the last item's; the item
 		// sprite path is InventoryItems/<scene>/<item name>.
 		for (int i=0; i<journalQuestsList[journalQuestsList.Count - 1].GetQuestItemsCount(); i++) {
-			Sprite temp = Resources.Load<Sprite>("InventoryItems/" + currentLoc + "/" + journalQuestsList[journalQuestsList.Count - 1].GetQuestItemName(i));
-			invQuestImage.sprite = temp;
+			invQuestImage.sprite = Resources.Load<Sprite>("InventoryItems/" + currentLoc + "/" + journalQuestsList[journalQuestsList.Count - 1].GetQuestItemName(i));
             Singleton<Inventory>.Instance.AddSearchItem(journalQuestsList[journalQuestsList.Count - 1].GetQuestItemName(i), invQuestImage);
         }
 	}

@@ -15,16 +15,13 @@ public class Loc01Manager : MonoBehaviour {
 
 
 		//init inventory and journal
-		var inventory = Singleton<Inventory>.Instance;
-		inventory.EnterLocation();
+		Singleton<Inventory>.Instance.EnterLocation();
 		
-		var journal = Singleton<Journal>.Instance;
-		journal.EnterLocation();
+		Singleton<Journal>.Instance.EnterLocation();
 
 
 		//set correct level
-		var gameManager = Singleton<GameManager>.Instance;
-		gameManager.SetCurrentLevel();
+		Singleton<GameManager>.Instance.SetCurrentLevel();
 
 	}
 

@@ -15,15 +15,12 @@ public class Loc02Manager : MonoBehaviour {
 		ShowFadingInPanel();
 
 		//init inventory and journal
-		var inventory = Singleton<Inventory>.Instance;
-		inventory.EnterLocation();
+		Singleton<Inventory>.Instance.EnterLocation();
 
-		var journal = Singleton<Journal>.Instance;
-		journal.EnterLocation();
+		Singleton<Journal>.Instance.EnterLocation();
 
 		//set correct level
-		var gameManager = Singleton<GameManager>.Instance;
-		gameManager.SetCurrentLevel();
+		Singleton<GameManager>.Instance.SetCurrentLevel();
 
     }
 

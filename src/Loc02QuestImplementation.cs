@@ -301,7 +301,6 @@ public class Loc02QuestImplementation : MonoBehaviour
             {
                 Inventory.Instance.RemoveItem(item);
                 GameObject go = PrefabManager.Instance.LoadQ0031_ControlFixedPrefabWithReturn();
-                GameObject GO = GameObject.Find("Q0031_Control");
                 // Resets the loaded control to the local origin of its parent before the
                 // locomotive starts moving.
                 go.transform.localPosition = new Vector3(0.0f,0.0f,0.0f);

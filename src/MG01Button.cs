@@ -23,27 +23,21 @@ public class MG01Button : MonoBehaviour
         check = false;              //Кнопка изначально не нажималась
         // This is read before any rotation below, so it holds the target angle.
         rightRotation = gameObject.transform.rotation.eulerAngles.z;
-        Sprite sprite = null;
         if (buttonType == "buttonType1")
         {
-            sprite = GameObject.Find("wire1-red").GetComponent<SpriteRenderer>().sprite;
-            imageRed = sprite;
-            sprite = GameObject.Find("wire1-green").GetComponent<SpriteRenderer>().sprite;
-            imageGreen = sprite;
+            imageRed = GameObject.Find("wire1-red").GetComponent<SpriteRenderer>().sprite;
+            imageGreen = GameObject.Find("wire1-green").GetComponent<SpriteRenderer>().sprite;
             image.overrideSprite = imageRed;
             // Type 1 starts a quarter turn off and then toggles between that angle and the target.
             transform.Rotate(0, 0, -90);
         }
         else
         {
-            sprite = GameObject.Find("wire2-red").GetComponent<SpriteRenderer>().sprite;
-            imageRed = sprite;
-            sprite = GameObject.Find("wire2-green").GetComponent<SpriteRenderer>().sprite;
-            imageGreen = sprite;
+            imageRed = GameObject.Find("wire2-red").GetComponent<SpriteRenderer>().sprite;
+            imageGreen = GameObject.Find("wire2-green").GetComponent<SpriteRenderer>().sprite;
             image.overrideSprite = imageRed;
             // Random.Range with ints excludes the maximum, so this is -90 or -180.
-            int i = -90 * Random.Range(1, 3);
-            transform.Rotate(0, 0, i);
+            transform.Rotate(0, 0, -90 * Random.Range(1, 3));
         }
         button = GetComponent<Button>();
         button.onClick.AddListener(() => { RotateObject(); });

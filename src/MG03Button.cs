@@ -16,8 +16,7 @@ public class MG03Button : MonoBehaviour
         rightRotation = gameObject.transform.rotation.eulerAngles.z;        
         // The tile is turned back 60, 120 or 180 degrees. Each click adds 60, so the target comes
         // after one to three clicks and then every six.
-        int i = -60 * Random.Range(1, 4);
-        transform.Rotate(0, 0, i);
+        transform.Rotate(0, 0, -60 * Random.Range(1, 4));
         button.onClick.AddListener(() => { RotateObject(); });        
     }
 	

@@ -13,8 +13,7 @@ public class MG04Button : MonoBehaviour
         button = GetComponent<Button>();
         rightRotation = transform.rotation.eulerAngles.z;
         // The wheel is turned 90 or 180 degrees away from its target.
-        int i = 90 * Random.Range(1, 3);
-        transform.Rotate(0, 0, i);
+        transform.Rotate(0, 0, 90 * Random.Range(1, 3));
         button.onClick.AddListener(() => { WheelRotate(); });
     }
 

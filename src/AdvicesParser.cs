@@ -15,10 +15,10 @@ public class AdvicesParser
 
     public List<Advice> ParseAdvices()
     {
-        TextAsset questsFile = (TextAsset)Resources.Load("Data/Advices", typeof(TextAsset));
+        TextAsset advicesFile = (TextAsset)Resources.Load("Data/Advices", typeof(TextAsset));
         xml = new XmlDocument();
         xml.XmlResolver = null;
-        xml.LoadXml(questsFile.text);
+        xml.LoadXml(advicesFile.text);
 
         foreach (XmlNode advices_list in xml.ChildNodes)
         {

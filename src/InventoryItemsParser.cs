@@ -16,30 +16,30 @@ public class InventoryItemsParser
 
     public List<InventoryItem> ParseInventoryItems()
     {
-        TextAsset questsFile = (TextAsset)Resources.Load("Data/InventoryItems", typeof(TextAsset));
+        TextAsset itemsFile = (TextAsset)Resources.Load("Data/InventoryItems", typeof(TextAsset));
         xml = new XmlDocument();
         // With no resolver, external entities and DTDs are not fetched.
         xml.XmlResolver = null;
-        xml.LoadXml(questsFile.text);
+        xml.LoadXml(itemsFile.text);
 
         foreach (XmlNode item_list in xml.ChildNodes)
         {
             if (item_list.Name == "inventory_items")
             {
-                foreach (XmlNode quest in item_list.ChildNodes)
+                foreach (XmlNode item in item_list.ChildNodes)
                 {
-                    if (quest.Name == "item")
+                    if (item.Name == "item")
                     {
                         // All five attributes are required; a missing one throws. A totalAmount
                         // that is not an integer makes int.Parse throw.
-                        string questId = quest.Attributes["id"].Value;
-                        string questName = quest.Attributes["name"].Value;
-                        int totalAmount = int.Parse(quest.Attributes["totalAmount"].Value);
-                        string collectableItemArea = quest.Attributes["loc"].Value;
-                        string collectableItemQuest = quest.Attributes["questID"].Value;
+                        string itemId = item.Attributes["id"].Value;
+                        string itemName = item.Attributes["name"].Value;
+                        int totalAmount = int.Parse(item.Attributes["totalAmount"].Value);
+                        string collectableItemArea = item.Attributes["loc"].Value;
+                        string collectableItemQuest = item.Attributes["questID"].Value;
 
                         // Every parsed item starts with an amount of 1.
-                        InventoryItem collectableItem = new InventoryItem(questId, questName, totalAmount, 1, collectableItemArea, collectableItemQuest);
+                        InventoryItem collectableItem = new InventoryItem(itemId, itemName, totalAmount, 1, collectableItemArea, collectableItemQuest);
                         collectableItemsList.Add(collectableItem);
                     }
                 }

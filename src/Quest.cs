@@ -18,10 +18,10 @@ public class Quest
 
     private string[] slots;
 
-    public Quest(string xmlId, string xmlItemName, string[] xmlSearchItems, string xmlQuestStatus, string xmlQuestPrev, string[] xmlSlots)
+    public Quest(string xmlId, string xmlName, string[] xmlSearchItems, string xmlQuestStatus, string xmlQuestPrev, string[] xmlSlots)
     {
         id = xmlId;
-        questName = xmlItemName;
+        questName = xmlName;
         questItems = xmlSearchItems;
         questStatus = xmlQuestStatus;
         questPrev = xmlQuestPrev;
